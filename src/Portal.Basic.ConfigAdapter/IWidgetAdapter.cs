@@ -1,0 +1,9 @@
+namespace Portal.Basic.ConfigAdapter
+{
+    public interface IWidgetAdapter
+    {
+        string WidgetConfigAdapter();
+
+        WidgetType GetWidgetType();
+    }
+}
