@@ -15,7 +15,7 @@ namespace Portal.Basic
 				XmlSerializer serializer = new XmlSerializer(typeof(T));
 				MemoryStream ms = new MemoryStream();
 				serializer.Serialize(ms, obj);
-				return Encoding.Default.GetString(ms.ToArray());
+				return Encoding.UTF8.GetString(ms.ToArray());
 			}
 			catch (System.Exception ex)
 			{
