@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Web.UI.WebControls;
-using Portal.Basic;
 using Portal.Basic.ConfigAdapter;
 using Xunit;
 
