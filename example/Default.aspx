@@ -27,7 +27,7 @@
         }
         catch (Exception ex)
         {
-            Response.Write(ex.Message);
+            Response.Write(ex.GetBaseException().Message);
         }
     }
 </script>

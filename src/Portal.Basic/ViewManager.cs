@@ -25,9 +25,9 @@ namespace Portal.Basic
 					HttpContext.Current.Server.Execute(m_pageHolder, output, false);
 					return output.ToString();
 				}
-				catch (Exception ex)
+				catch (Exception)
 				{
-					return ex.Message;
+					throw;
 				}
 			}
 		}

@@ -44,6 +44,9 @@ namespace Portal.Basic.Tests
             Assert.Contains("<option selected=\"selected\" value=\"blue\">", html);
             Assert.Contains("name=\"ctl00$Days$2\" checked=\"checked\" value=\"Wed\"", html);
             Assert.DoesNotContain("name=\"ctl00$Days$0\" checked", html);
+
+            // A setting without a key makes the widget throw while it renders: the portal gets the fault, not its message as markup.
+            Assert.EndsWith("</Widget>Object reference not set to an instance of an object", Register("~/Widgets/Note.ascx", "Portal.Basic", "Portal.Basic.BaseWidget", "&Title").TrimEnd());
         }
 
         [Fact]
