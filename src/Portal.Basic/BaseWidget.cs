@@ -53,7 +53,7 @@ namespace Portal.Basic
                                 var ddl = c as ListBox;
                                 foreach (ListItem li in ddl.Items)
                                 {
-                                    if (setting.Value.IndexOf(li.Value) >= 0)
+                                    if (Array.IndexOf(setting.Value.Split(','), li.Value) >= 0)
                                     {
                                         li.Selected = true;
                                     }

@@ -48,7 +48,7 @@ namespace Portal.Basic.Tests
             form.Controls.Add(new RadioButton { ID = "Wide" });
             form.Controls.Add(Items(new RadioButtonList { ID = "Size" }, "S", "M", "L"));
             form.Controls.Add(Items(new DropDownList { ID = "Color" }, "red", "blue"));
-            form.Controls.Add(Items(new ListBox { ID = "Tags", SelectionMode = ListSelectionMode.Multiple }, "a", "b", "c"));
+            form.Controls.Add(Items(new ListBox { ID = "Tags", SelectionMode = ListSelectionMode.Multiple }, "a", "b", "ab"));
             form.Controls.Add(Items(new CheckBoxList { ID = "Days" }, "Mon", "Tue", "Wed"));
             return widget;
         }
@@ -56,7 +56,7 @@ namespace Portal.Basic.Tests
         static string[] UserSettings =
         {
             "Title", "Hello", "ShowDate", "ON", "Compact", "true", "Wide", "x", "Size", "M",
-            "Color", "blue", "Tags", "a,c", "Days$1", "Mon", "Days$2", "Wed"
+            "Color", "blue", "Tags", "a,ab", "Days$1", "Mon", "Days$2", "Wed"
         };
 
         static string Selected(string id, SettingsWidget widget)
@@ -80,7 +80,7 @@ namespace Portal.Basic.Tests
             Assert.True(((RadioButton)widget.FindControl("Wide")).Checked);
             Assert.Equal("M", Selected("Size", widget));
             Assert.Equal("blue", Selected("Color", widget));
-            Assert.Equal("a,c", Selected("Tags", widget));
+            Assert.Equal("a,ab", Selected("Tags", widget));
             Assert.Equal("Mon,Wed", Selected("Days", widget));
         }
 
