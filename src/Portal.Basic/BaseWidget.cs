@@ -50,8 +50,8 @@ namespace Portal.Basic
                             }
                             else if (c is ListBox)
                             {
-                                var ddl = c as ListBox;
-                                foreach (ListItem li in ddl.Items)
+                                var lb = c as ListBox;
+                                foreach (ListItem li in lb.Items)
                                 {
                                     if (Array.IndexOf(setting.Value.Split(','), li.Value) >= 0)
                                     {
