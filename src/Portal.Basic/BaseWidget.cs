@@ -38,7 +38,7 @@ namespace Portal.Basic
                                 (c as RadioButton).Checked = true;
                             else if (c is CheckBox)
                             {
-                                (c as CheckBox).Checked = setting.Value.ToLower() == "on" ? true : false;
+                                (c as CheckBox).Checked = setting.Value.ToLower() == "on";
                             }
                             else if (c is RadioButtonList)
                             {
