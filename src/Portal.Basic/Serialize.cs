@@ -26,8 +26,8 @@ namespace Portal.Basic
 		public static T DeSerialize(string content)
 		{
 			XmlSerializer serializer = new XmlSerializer(typeof(T));
-			var m = new StringReader(content);
-			return (T)serializer.Deserialize(m);
+			var reader = new StringReader(content);
+			return (T)serializer.Deserialize(reader);
 		}
 
 	}
